@@ -6,7 +6,6 @@ public class WashPowder : TouchBase {
 	exSpriteAnimation spriteAnimation;
 	string name;
 	Vector3  StartPos;
-	bool canMove;
 	Vector3 scale;
 	
 	float time;
@@ -72,14 +71,6 @@ public class WashPowder : TouchBase {
 		powder.SetActive(false);
 		spriteAnimation.SetFrame(name,1);
 		TouchOutOfScreen();
-	}
-	
-	void Follow(Vector3 p){
-		if(canMove == true){
-			// Pins the dragged scoop to z = -10 so it stays in front of the other sprites.
-			p.z = -10;
-			transform.position = p;
-		}
 	}
 	
 	void OnTriggerStay(Collider other) {

@@ -90,11 +90,11 @@ public class Washer : MonoBehaviour {
 			
 			// Clothes come out in reverse order of loading; each taken cloth must call
 			// YouCanTakeAnCloth before the next one is released.
-			if(name == "Washer" && FinishWashing == true &&canTakeAnCloth == true){
+			if(name == "Washer" && FinishWashing == true &&canTakeAnCloth == true &&ClothNum >= 0){
 				
 				cloths[ClothNum].GetComponent<ClothTouch>().itCanUse();
 				// AddCloth leaves ClothNum at 3, so the first cloth taken is cloths[3] and the
-				// count then falls to 0.
+				// count then falls to -1, when no cloth is left to take.
 				ClothNum -= 1;
 				canTakeAnCloth = false;
 			}
