@@ -135,7 +135,7 @@ public class Washer : MonoBehaviour {
 			
 		
 			
-			cloths[i].gameObject.SetActive(false);
+			cloths[i].SetActive(false);
 			
 		}
 		
@@ -153,8 +153,8 @@ public class Washer : MonoBehaviour {
 		
 		for(int i = 0 ;i<cloths.Length ;i++ ){
 			
-			cloths[i].gameObject.SetActive(true);
-			cloths[i].gameObject.GetComponent<ClothTouch>().CleanOnWasher();
+			cloths[i].SetActive(true);
+			cloths[i].GetComponent<ClothTouch>().CleanOnWasher();
 			
 		}
 	}

@@ -32,7 +32,6 @@ public class GameObject : Object {
 	internal List<Component> components = new();
 	public Transform transform;
 	public bool activeSelf = true;
-	public GameObject gameObject => this;
 	public GameObject(string name) { this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
 
 	public void SetActive(bool value) {
