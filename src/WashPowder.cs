@@ -4,7 +4,7 @@ public class WashPowder : TouchBase {
 	
 	GameObject powder;
 	exSpriteAnimation spriteAnimation;
-	string name;
+	string clipName;
 	Vector3  StartPos;
 	Vector3 scale;
 	
@@ -20,7 +20,7 @@ public class WashPowder : TouchBase {
 	void Start () {
 		canUse = true;
 		spriteAnimation = GetComponent<exSpriteAnimation>();
-		name = spriteAnimation.defaultAnimation.name;
+		clipName = spriteAnimation.defaultAnimation.name;
 		StartPos = transform.position;
 		// Converts one pixel of a 768-pixel-tall screen into world units; with orthographicSize 5
 		// that is 10/768, about 0.013 per pixel.
@@ -57,7 +57,7 @@ public class WashPowder : TouchBase {
 			canMove = true;
 			
 			if(powder.activeSelf == false){
-				spriteAnimation.SetFrame(name,2);
+				spriteAnimation.SetFrame(clipName,2);
 
 			}
 			transform.localScale = scale;
@@ -69,7 +69,7 @@ public class WashPowder : TouchBase {
 	void TouchUp(){
 		canMove = false;
 		powder.SetActive(false);
-		spriteAnimation.SetFrame(name,1);
+		spriteAnimation.SetFrame(clipName,1);
 		TouchOutOfScreen();
 	}
 	
@@ -81,7 +81,7 @@ public class WashPowder : TouchBase {
 	
 			if(canMove == true){
 				
-				spriteAnimation.SetFrame(name,2);
+				spriteAnimation.SetFrame(clipName,2);
 				powder.SetActive(true);
 				
 				audio.clip = audioClip;

@@ -11,7 +11,7 @@ public class Washer : MonoBehaviour {
 	Transform PowerButton;
 	
 	RaycastHit hitInfo;
-	string name;
+	string hitName;
 	float time;
 	int ClothNum;
 	bool FinishWashing;
@@ -67,10 +67,10 @@ public class Washer : MonoBehaviour {
 		Physics.Raycast(ray, out hitInfo ,250);
 		
 		if(hitInfo.transform){
-			name = hitInfo.transform.name;
+			hitName = hitInfo.transform.name;
 			// The button only responds once both clothes and powder are in, and only the first
 			// time, because washerHadStart is never reset.
-			if(name == "PowerButton" 
+			if(hitName == "PowerButton" 
 			   &&AddEnoughClothes == true
 			   &&hadAddWashPowder == true
 			   &&washerHadStart == false){
@@ -90,7 +90,7 @@ public class Washer : MonoBehaviour {
 			
 			// Clothes come out in reverse order of loading; each taken cloth must call
 			// YouCanTakeAnCloth before the next one is released.
-			if(name == "Washer" && FinishWashing == true &&canTakeAnCloth == true &&ClothNum >= 0){
+			if(hitName == "Washer" && FinishWashing == true &&canTakeAnCloth == true &&ClothNum >= 0){
 				
 				cloths[ClothNum].GetComponent<ClothTouch>().itCanUse();
 				// AddCloth leaves ClothNum at 3, so the first cloth taken is cloths[3] and the
